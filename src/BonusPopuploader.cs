@@ -1,0 +1,97 @@
+using UnityEngine;
+using System;
+
+public class BonusPopupArtifact : IngamePopup
+{
+    public UILabel PopupName;
+
+    public UISprite ArtifactTexture;
+
+    public static void ShowPopup(BonusResponse bonusResponse, Action onClose = null)
+    {
+        // A missing prefab only logs a warning; onClose is then never called.
+        if (!PopupManager.PopupExists(typeof(BonusPopupArtifact)))
+        {
+            Debug.LogWarning("Popup not found: BonusPopupArtifact");
+            return;
+        }
+
+        BonusPopupArtifact popup = PrefabLibrary.GetPreloadedPopup(typeof(BonusPopupArtifact)) as BonusPopupArtifact;
+
+        // Sprite and text are filled in before the animation starts.
+        popup.SetBonus(bonusResponse);
+
+        popup.onClose = onClose;
+
+        popup.StartAnimation();
+    }
+
+    public void SetBonus(BonusResponse bonusResponse)
+    {
+        ArtifactTexture.spriteName = RewardHelper.GetRewardSpriteName(bonusResponse);
+
+        // The localized text is a format string whose {0} receives the reward name.
+        PopupName.text = String.Format(Localization.Get("GiftGotArtifact"),
+                                       RewardHelper.GetRewardName(bonusResponse));
+    }
+}
+
+public class BonusPopupGold : IngamePopup
+{
+    public UILabel PopupName;
+
+    public static void ShowPopup(BonusResponse bonusResponse, Action onClose = null)
+    {
+        // A missing prefab only logs a warning; onClose is then never called.
+        if (!PopupManager.PopupExists(typeof(BonusPopupGold)))
+        {
+            Debug.LogWarning("Popup not found: BonusPopupGold");
+            return;
+        }
+
+        BonusPopupGold popup = PrefabLibrary.GetPreloadedPopup(typeof(BonusPopupGold)) as BonusPopupGold;
+
+        popup.SetBonus(bonusResponse);
+
+        popup.onClose = onClose;
+
+        popup.StartAnimation();
+    }
+
+    public void SetBonus(BonusResponse bonusResponse)
+    {
+        // Passing true selects the same name form that PopupBonusPassed uses for its full text.
+        PopupName.text = String.Format(Localization.Get("GiftGotGold"),
+                                       RewardHelper.GetRewardName(bonusResponse, true));
+    }
+}
+
+public class BonusPopupStars : IngamePopup
+{
+    public UILabel PopupName;
+
+    public static void ShowPopup(BonusResponse bonusResponse, Action onClose = null)
+    {
+        // A missing prefab only logs a warning; onClose is then never called.
+        if (!PopupManager.PopupExists(typeof(BonusPopupStars)))
+        {
+            Debug.LogWarning("Popup not found: BonusPopupStars");
+            return;
+        }
+
+        BonusPopupStars popup = PrefabLibrary.GetPreloadedPopup(typeof(BonusPopupStars)) as BonusPopupStars;
+
+        popup.SetBonus(bonusResponse);
+
+        popup.onClose = onClose;
+
+        popup.StartAnimation();
+    }
+
+    public void SetBonus(BonusResponse bonusResponse)
+    {
+        // Same name form as the gold popup, inserted into the localized format.
+        PopupName.text = String.Format(Localization.Get("GiftGotStars"),
+                                       RewardHelper.GetRewardName(bonusResponse, true));
+    }
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// GetResourceType returns one ResourceType per listener.
+/// </summary>
+public interface IResourcesListener
+{
+	void RemoveResourceListener();
+
+	void AddResourceListener();
+
+	void UpdateResources();
+
+	void AnimateListener();
+
+	ResourceType GetResourceType();
+}

@@ -1,0 +1,40 @@
+/// <summary>
+/// None is 0 and the default; Unknown sits mid-list at 18.
+/// </summary>
+public enum PartnerKind
+{
+	None,
+	Cheats,
+	Dalderio,
+	Inbox,
+	Facebook,
+	Soomla,
+	Ok,
+	Vk,
+	Kongregate,
+	Moimir,
+	Samsung,
+	Nopay,
+	Fog,
+	NotDoppler,
+	DalderioStandalone,
+	SoditaMobile,
+	WildTangent,
+	OkAndroid,
+	Unknown,
+	UC,
+	NetDragon,
+	WeChat,
+	PlaystoreAndroid,
+	Amazon,
+	Draugiem,
+	AppStoreiOS,
+	MiniJ,
+	ToomkyGames,
+	GooglePlus,
+	WindowsPhone,
+	Xiaomi,
+	Kakao,
+	KakaoUnauthorized,
+	UnityBilling
+}

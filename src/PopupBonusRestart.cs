@@ -1,0 +1,26 @@
+using UnityEngine;
+using System;
+
+
+public class PopupBonusRestart : IngamePopup
+{
+    public new static void ShowPopup(Action onClose = null)
+    {
+        PopupBonusUnavailable popup = PrefabLibrary.GetPreloadedPopup(typeof(PopupBonusUnavailable)) as PopupBonusUnavailable;
+        popup.onClose = onClose;
+        popup.StartAnimation();
+    }
+
+    /// <summary>
+    /// Left empty and without calling base, so the inherited awake logic does not run.
+    /// </summary>
+    protected override void ManualAwake()
+    {
+
+    }
+
+    public void RestartBonusLevel()
+    {
+
+    }
+}
