@@ -6,7 +6,7 @@ public class PopupBonusRestart : IngamePopup
 {
     public new static void ShowPopup(Action onClose = null)
     {
-        PopupBonusUnavailable popup = PrefabLibrary.GetPreloadedPopup(typeof(PopupBonusUnavailable)) as PopupBonusUnavailable;
+        PopupBonusRestart popup = PrefabLibrary.GetPreloadedPopup(typeof(PopupBonusRestart)) as PopupBonusRestart;
         popup.onClose = onClose;
         popup.StartAnimation();
     }

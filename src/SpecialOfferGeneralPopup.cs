@@ -76,6 +76,8 @@ public class SpecialOfferGeneralPopup : IngamePopup
     internal void InitOfferData(OfferData newActiveOffer)
     {
         activeOffer = newActiveOffer;
+        var rewardsView = GetComponentInChildren<SpecialOfferViewRewards>(true);
+        if (rewardsView != null) rewardsView.InitOfferData(newActiveOffer);
     }
 
     /// <summary>

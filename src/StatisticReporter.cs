@@ -123,12 +123,15 @@ public class FirebaseReporter : AbstractStatisticReporter
 
     private void FlushQueuedLogs()
     {
+        firebaseInitialized = true;
         // the events are queued until the user id is provided
         // At the moment we are ignoring past events
         events.Clear();
     }
     
     private void LogEvent(GameStat stat, string eventType = null) {
+        var json = stat.SerializeJson();
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(eventType ?? json.GetString("_t"), "data", json.ToString());
     }
 }
 

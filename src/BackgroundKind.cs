@@ -1,0 +1,9 @@
+/// <summary>
+/// Backgrounds a scene can show.
+/// </summary>
+public enum BackgroundKind
+{
+    Default,
+    Map,
+    Game
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The bonuses BonusSetup holds.
+/// </summary>
+public enum BonusKind
+{
+    ChainedBonus,
+    RegistrationBonus,
+    VipBonusRubies
+}

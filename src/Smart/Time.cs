@@ -1,0 +1,4 @@
+// GiftTimer imports this namespace; nothing in it is used any more.
+namespace Smart.Time
+{
+}

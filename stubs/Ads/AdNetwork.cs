@@ -1,0 +1,51 @@
+// Stand-in for the ad network SDK: banner, full-screen and rewarded-video ads that load at once; prints and records each call.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Ads
+{
+    public static class AdNetwork
+    {
+        /// <summary>
+        /// Calls so far, for the host to read.
+        /// </summary>
+        public static readonly List<string> calls = new List<string>();
+        public static bool bannerShown { get; private set; }
+        public static bool fullScreenLoaded { get; private set; }
+
+        /// <summary>
+        /// Placements with a rewarded video loaded.
+        /// </summary>
+        public static readonly HashSet<string> loadedVideos = new HashSet<string>();
+
+        public static void ShowBanner()
+        {
+            bannerShown = true;
+            Record("show banner");
+        }
+
+        public static void HideBanner()
+        {
+            bannerShown = false;
+            Record("hide banner");
+        }
+
+        public static void LoadFullScreen()
+        {
+            fullScreenLoaded = true;
+            Record("load full-screen");
+        }
+
+        public static void LoadRewardedVideo(string placement)
+        {
+            loadedVideos.Add(placement);
+            Record("load rewarded video " + placement);
+        }
+
+        static void Record(string call)
+        {
+            calls.Add(call);
+            Debug.Log("[Ads] " + call);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for NGUI's TweenPosition: moves the object's local position.
+using UnityEngine;
+
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        transform.localPosition = Vector3.LerpUnclamped(from, to, factor);
+    }
+
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    {
+        var tween = Begin<TweenPosition>(go, duration);
+        tween.from = go.transform.localPosition;
+        tween.to = pos;
+        tween.EndIfInstant();
+        return tween;
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for NGUI's TweenScale: scales the object's local scale.
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        transform.localScale = Vector3.LerpUnclamped(from, to, factor);
+    }
+
+    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
+    {
+        var tween = Begin<TweenScale>(go, duration);
+        tween.from = go.transform.localScale;
+        tween.to = scale;
+        tween.EndIfInstant();
+        return tween;
+    }
+}

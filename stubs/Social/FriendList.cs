@@ -1,0 +1,33 @@
+// Stand-in for the social SDK's friends list: a few made-up friends, answered as the JSON records the SDK sends.
+using System.Collections.Generic;
+using Boomlagoon.JSON;
+using UnityEngine;
+
+namespace Social
+{
+    public static class FriendList
+    {
+        /// <summary>
+        /// The signed-in user's friends; the host may change them.
+        /// </summary>
+        public static readonly List<JsonObject> friends = new List<JsonObject>
+        {
+            JsonObject.Parse("{\"id\":\"100002\",\"firstName\":\"Anna\",\"lastName\":\"Berg\"}"),
+            JsonObject.Parse("{\"id\":\"100003\",\"firstName\":\"Tom\",\"lastName\":\"Hale\"}"),
+            JsonObject.Parse("{\"id\":\"100004\",\"firstName\":\"Mia\",\"lastName\":\"Stone\"}")
+        };
+
+        /// <summary>
+        /// Loads asked for so far, for the host to read.
+        /// </summary>
+        public static readonly List<string> calls = new List<string>();
+
+        public static List<JsonObject> Load()
+        {
+            string call = "friends: " + friends.Count;
+            calls.Add(call);
+            Debug.Log("[Social] " + call);
+            return new List<JsonObject>(friends);
+        }
+    }
+}
