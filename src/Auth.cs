@@ -4,12 +4,11 @@ using Social;
 using UnityEngine;
 
 /// <summary>
-/// The player's identity: a client uid made once for this install, the social sign-in and the rules
+/// The player's identity: the client uid of this install, the social sign-in and the rules
 /// for sending gifts to friends.
 /// </summary>
 public static class Auth
 {
-    const string ClientUidKey = "clientUid";
     const string LastGiftKey = "lastGiftSent";
     /// <summary>
     /// Seconds between two gift sends.
@@ -21,16 +20,12 @@ public static class Auth
     /// </summary>
     public static LoginData loginData;
 
+    /// <summary>
+    /// This install's id, the one DeviceUniqueIdentifier keeps.
+    /// </summary>
     public static string GetClientUid()
     {
-        string uid = PlayerPrefs.GetString(ClientUidKey);
-        if (uid.Length == 0)
-        {
-            uid = Guid.NewGuid().ToString("N");
-            PlayerPrefs.SetString(ClientUidKey, uid);
-            PlayerPrefs.Save();
-        }
-        return uid;
+        return DeviceUniqueIdentifier.Get();
     }
 
     /// <summary>
