@@ -22,6 +22,13 @@ public static class Localization
         return key != null && mRows.TryGetValue(key, out var row) && column < row.Count ? row[column] : key;
     }
 
+    /// <summary>Forgets the loaded table and language, so the next Get reads the file again.</summary>
+    internal static void Reset()
+    {
+        mRows = null;
+        mLanguage = "English";
+    }
+
     static void Load()
     {
         mRows = new Dictionary<string, List<string>>();

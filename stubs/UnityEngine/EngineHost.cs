@@ -356,7 +356,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Empties the scene and restarts the clocks, for a fresh run in the same process.
+        /// Empties the scene, restarts the clocks and forgets the log handlers, loaded assets, texts,
+        /// device settings and PlayerPrefs, for a fresh run in the same process.
         /// </summary>
         public static void Reset()
         {
@@ -372,6 +373,12 @@ namespace UnityEngine
             UICamera.onClick = null;
             UICamera.selectedObject = null;
             Time.Reset();
+            Application.ClearLogHandlers();
+            Resources.Clear();
+            Localization.Reset();
+            PlayerPrefs.DeleteAll();
+            platform = RuntimePlatform.Android;
+            reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             SceneManagement.SceneManager.active = new SceneManagement.Scene { name = "Loader" };
         }
     }

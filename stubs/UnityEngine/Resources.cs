@@ -6,8 +6,10 @@
 // A component field or property is set from the JSON value by its type: numbers, strings, bools, enum
 // names, [x, y, z] vectors, [r, g, b, a] colours, arrays for lists, objects for [Serializable] classes.
 // A reference to an object or component is its path inside the prefab ("" is the root), the field's type
-// choosing the component there. A click target (NGUI's serialized EventDelegate) is "Component.Method",
-// the first such component in the prefab.
+// choosing the component there; a Material or Texture field gets a new blank asset of that name. A click
+// target (NGUI's EventDelegate, a delegate such as UIEventListener.onClick or an Action, or UGUI's
+// Button.onClick) is "Component.Method", the first such component in the prefab, or
+// "Path/Component.Method", the one on the object at that path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +23,14 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+        /// <summary>
+        /// Forgets the loaded assets, so the next Load reads the files again.
+        /// </summary>
+        internal static void Clear()
+        {
+            loaded.Clear();
+        }
 
         static string Root
         {
@@ -179,6 +189,14 @@ namespace UnityEngine
             {
                 return null;
             }
+            if (type == typeof(Material))
+            {
+                return new Material { name = value.GetString() };
+            }
+            if (typeof(Texture).IsAssignableFrom(type))
+            {
+                return new Texture2D(1, 1) { name = value.GetString() };
+            }
             if (typeof(Object).IsAssignableFrom(type))
             {
                 return Reference(value.GetString(), type, root);
@@ -221,11 +239,25 @@ namespace UnityEngine
             }
             if (value.ValueKind == JsonValueKind.String && type != typeof(string))
             {
-                // A click target: a type built from a component and the name of its method.
-                string[] parts = value.GetString().Split('.');
+                // A click target: a component and the name of its method.
+                string target = value.GetString();
+                int slash = target.LastIndexOf('/');
+                string[] parts = target.Substring(slash + 1).Split('.');
                 Type owner = FindType(parts[0]);
-                object component = root.GetComponentsInChildren<Component>(true).FirstOrDefault(c => owner.IsInstanceOfType(c))
-                    ?? throw new ArgumentException("Prefab has no " + parts[0] + " for " + value.GetString());
+                object component = (slash < 0
+                    ? root.GetComponentsInChildren<Component>(true).FirstOrDefault(c => owner.IsInstanceOfType(c))
+                    : root.transform.Find(target.Substring(0, slash))?.GetComponent(owner))
+                    ?? throw new ArgumentException("Prefab has no " + parts[0] + " for " + target);
+                if (typeof(Delegate).IsAssignableFrom(type))
+                {
+                    return Delegate.CreateDelegate(type, component, parts[1]);
+                }
+                if (typeof(Events.UnityEvent).IsAssignableFrom(type))
+                {
+                    var unityEvent = (Events.UnityEvent)Activator.CreateInstance(type);
+                    unityEvent.AddListener((Events.UnityAction)Delegate.CreateDelegate(typeof(Events.UnityAction), component, parts[1]));
+                    return unityEvent;
+                }
                 return Activator.CreateInstance(type, component, parts[1]);
             }
             if (value.ValueKind == JsonValueKind.Object)

@@ -109,6 +109,11 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
 
+        internal static void ClearLogHandlers()
+        {
+            logMessageReceived = null;
+        }
+
         [ThreadStatic]
         static bool reporting;
 
