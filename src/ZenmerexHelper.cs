@@ -47,11 +47,12 @@ public static class ZenmerexHelper
     }
 
     /// <summary>
-    /// Opens the house-ad interstitial when house ads are on, its prefab exists and none is open.
+    /// Opens the house-ad interstitial when its prefab exists and none is open; without house ads on it
+    /// closes itself at Start.
     /// </summary>
     public static void CheckZenmerexOffers()
     {
-        GameObject prefab = ShowHouseAdsNow() && VgInterstitialNGUI.instance == null ? Resources.Load<GameObject>("VgInterstitialNGUI") : null;
+        GameObject prefab = VgInterstitialNGUI.instance == null ? Resources.Load<GameObject>("VgInterstitialNGUI") : null;
         if (prefab != null)
         {
             Object.Instantiate(prefab);
