@@ -1,3 +1,5 @@
+using Boomlagoon.JSON;
+
 class AcceptGiftStat : GameStat {
 	public string senderId;
 	public string message;
@@ -9,6 +11,19 @@ class AcceptGiftStat : GameStat {
 	public int startRubies;
 	public int deltaRubies;
 	public int finalRubies;
+	
+	public override JsonObject SerializeJson() {
+		JsonObject json = base.SerializeJson();
+		if (senderId != null) { json.Add("senderId", senderId); }
+		if (message != null) { json.Add("message", message); }
+		if (itemId != null) { json.Add("itemId", itemId); }
+		if (deltaAmount != 0) { json.Add("deltaAmount", deltaAmount); }
+		if (finalAmount != 0) { json.Add("finalAmount", finalAmount); }
+		if (startRubies != 0) { json.Add("startRubies", startRubies); }
+		if (deltaRubies != 0) { json.Add("deltaRubies", deltaRubies); }
+		if (finalRubies != 0) { json.Add("finalRubies", finalRubies); }
+		return json;
+	}
 	
 	/// <summary>
 	/// Flushes right away so the gift result is sent even if no further stat follows; nothing is

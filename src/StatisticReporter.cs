@@ -125,7 +125,7 @@ public class FirebaseReporter : AbstractStatisticReporter
     {
         firebaseInitialized = true;
         // the events are queued until the user id is provided
-        // At the moment we are ignoring past events
+        Write(new GameUpdate(events, userId));
         events.Clear();
     }
     
@@ -279,16 +279,14 @@ public class StatisticCollector{
             if (requests.Count == 0) {
                 return;
             }
-            // All reporters receive the same GameUpdate built from the shared list, which is
-            // cleared right after, so a reporter must not keep the list for later use.
-            GameUpdate gameUpdate = new GameUpdate(requests, Auth.GetClientUid());
+            // The batch leaves the queue before the reporters get it, so an error a reporter logs
+            // is queued and sent on its own, not with this batch again.
+            GameUpdate gameUpdate = new GameUpdate(new List<GameStat>(requests), Auth.GetClientUid());
+            requests.Clear ();
             foreach (var reporter in reporters)
             {
                 reporter.Write(gameUpdate);
             }
-            // Cleared only after every reporter has had the batch; a reporter that throws leaves
-            // the queue intact and the remaining reporters skipped.
-            requests.Clear ();
         }
     }
 
