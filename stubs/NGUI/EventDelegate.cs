@@ -75,10 +75,15 @@ public class EventDelegate
         return Add(list, callback, false);
     }
 
+    /// <summary>A callback already in the list is not added again; its delegate is returned.</summary>
     static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
     {
-        var del = new EventDelegate(callback) { oneShot = oneShot };
-        list.Add(del);
+        var del = list.Find(d => d != null && d.mCallback == callback);
+        if (del == null)
+        {
+            del = new EventDelegate(callback) { oneShot = oneShot };
+            list.Add(del);
+        }
         return del;
     }
 

@@ -3,10 +3,13 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    /// <summary>A copy of prefab under parent, on the parent's layer.</summary>
+    /// <summary>A copy of prefab under parent, at the parent's origin with no rotation and unit scale, on the parent's layer.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         var go = (GameObject)Object.Instantiate(prefab, parent.transform);
+        go.transform.localPosition = Vector3.zero;
+        go.transform.localRotation = Quaternion.identity;
+        go.transform.localScale = Vector3.one;
         go.layer = parent.layer;
         return go;
     }

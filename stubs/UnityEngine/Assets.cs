@@ -1,6 +1,7 @@
 // Stand-ins for Unity's asset and render types; nothing is drawn, they keep what the scripts set.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -98,6 +99,11 @@ namespace UnityEngine
         public void SetInteger(string name, int value)
         {
             integers[name] = value;
+        }
+
+        internal override string Describe()
+        {
+            return integers.Count > 0 ? "Animator " + string.Join(" ", integers.Select(p => p.Key + "=" + p.Value)) : null;
         }
     }
 

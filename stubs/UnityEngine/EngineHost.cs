@@ -378,6 +378,8 @@ namespace UnityEngine
             Localization.Reset();
             PlayerPrefs.DeleteAll();
             platform = RuntimePlatform.Android;
+            Screen.width = 1280;
+            Screen.height = 720;
             reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             SceneManagement.SceneManager.active = new SceneManagement.Scene { name = "Loader" };
         }
