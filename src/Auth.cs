@@ -45,6 +45,7 @@ public static class Auth
                 }
                 Prefs.SetString(PrefsKind.login, userId);
                 Prefs.Save();
+                StatisticCollector.SetUserId(userId);
                 Integration.ShowGiftsAndBonusesPopup();
             }
             if (onDone != null)

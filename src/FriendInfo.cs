@@ -1,5 +1,6 @@
 using System;
 using Boomlagoon.JSON;
+using Social;
 using UnityEngine;
 
 /// <summary>
@@ -47,8 +48,8 @@ public class FriendInfo
     }
 
     /// <summary>
-    /// Hides the loading object and shows the photo object, its UITexture holding the picture
-    /// (width x height; a blank placeholder, the social service has no pictures).
+    /// Hides the loading object and shows the photo object, its UITexture holding the friend's picture
+    /// from the social service at width x height.
     /// </summary>
     public void GetPhoto(GameObject loading, GameObject photo, MonsterKind monsterKind = MonsterKind.None, int width = 100, int height = 100)
     {
@@ -57,14 +58,13 @@ public class FriendInfo
         UITexture texture = photo.GetComponent<UITexture>();
         if (texture != null)
         {
-            texture.mainTexture = new Texture2D(width, height) { name = "photo " + id };
+            texture.mainTexture = FriendList.Picture(id, width, height);
         }
     }
 
     /// <summary>
-    /// Calls back with what the social service knows of the friend beyond the list entry. The
-    /// stand-in service answers at once, so there is nothing to reload or wait for and the two
-    /// flags change nothing.
+    /// Calls back with what the social service knows of the friend beyond the list entry. The list
+    /// entry already holds all of it, so the answer comes at once and the two flags change nothing.
     /// </summary>
     public void GetAdditionalData(Action<FriendInfoResponse, FriendInfo> callback, bool reload = false, bool silent = false)
     {

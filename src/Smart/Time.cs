@@ -1,4 +1,4 @@
-// GiftTimer imports this namespace; nothing in it is used any more.
+// GiftTimer imports this namespace and uses nothing from it.
 namespace Smart.Time
 {
 }

@@ -1,4 +1,5 @@
-// Stand-in for the social SDK's friends list: a few made-up friends, answered as the JSON records the SDK sends.
+// Stand-in for the social SDK's friends list: a few made-up friends, answered as the JSON records the SDK sends,
+// and a blank picture per user.
 using System.Collections.Generic;
 using Boomlagoon.JSON;
 using UnityEngine;
@@ -21,6 +22,20 @@ namespace Social
         /// Loads asked for so far, for the host to read.
         /// </summary>
         public static readonly List<string> calls = new List<string>();
+
+        static readonly Dictionary<string, Texture2D> pictures = new Dictionary<string, Texture2D>();
+
+        /// <summary>
+        /// The user's profile picture, made once per user at the size first asked for.
+        /// </summary>
+        public static Texture2D Picture(string id, int width, int height)
+        {
+            if (!pictures.TryGetValue(id, out Texture2D picture))
+            {
+                pictures[id] = picture = new Texture2D(width, height) { name = "picture of " + id };
+            }
+            return picture;
+        }
 
         public static List<JsonObject> Load()
         {
