@@ -38,24 +38,33 @@ public static class Friends
         return giftType == GiftType.LIFE ? Auth.CanGiftsBeSentNow() : Auth.CanGiftsBeSentInGeneral();
     }
 
+    /// <summary>
+    /// Asks the friends for giftType; once asked, onDone runs and GiftRequestedPopup shows.
+    /// </summary>
     public static void RequestGifts(List<FriendInfo> friends, GiftType giftType, Action onDone, string message = "")
     {
-        AppRequests.Send(giftType.ToString(), friends.Select(f => f.id), message, onDone);
+        AppRequests.Send(giftType.ToString(), friends.Select(f => f.id), message, () => Done(onDone, GiftRequestedPopup.ShowPopup));
     }
 
     /// <summary>
-    /// Sends each friend a life and starts the gift interval.
+    /// Sends each friend a life and starts the gift interval; then onDone runs and GiftSentPopup shows.
     /// </summary>
     public static void SendGifts(List<FriendInfo> friends, Action onDone)
     {
         AppRequests.Send(GiftType.LIFE.ToString(), friends.Select(f => f.id), string.Empty, () =>
         {
             Auth.GiftsSent();
-            if (onDone != null)
-            {
-                onDone();
-            }
+            Done(onDone, GiftSentPopup.ShowPopup);
         });
+    }
+
+    static void Done(Action onDone, Action<Action> showPopup)
+    {
+        if (onDone != null)
+        {
+            onDone();
+        }
+        showPopup(null);
     }
 
     /// <summary>

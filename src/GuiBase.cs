@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using Social;
 using UnityEngine;
 
 /// <summary>
@@ -35,7 +35,7 @@ public static class GuiBase
     /// </summary>
     public static void MessagePopup(FriendInfo friendInfo)
     {
-        Friends.RequestGifts(new List<FriendInfo> { friendInfo }, GiftType.MESSAGE,
+        AppRequests.Send(GiftType.MESSAGE.ToString(), new[] { friendInfo.id }, string.Empty,
             () => ConfirmPopup.ShowPopup(string.Format(Localization.Get("MessageSent"), friendInfo.GetFullName())));
     }
 }

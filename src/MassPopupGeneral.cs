@@ -9,17 +9,21 @@ public class MassPopupGeneral : IngamePopup
 {
     public GiftType giftType;
     /// <summary>
-    /// Inactive label under the list that each friend's name is copied from.
+    /// Inactive entry under the list that each friend's name and photo are copied into.
     /// </summary>
     [Required]
-    public UILabel friendTemplate;
-    readonly List<UILabel> entries = new List<UILabel>();
+    public FriendButton friendTemplate;
+    readonly List<FriendButton> entries = new List<FriendButton>();
     List<FriendInfo> friends = new List<FriendInfo>();
 
     public void ReloadFriends()
     {
         friends = Friends.GetFriends();
-        UIUtils.Fill(entries, friendTemplate, friends, (label, friend) => label.text = friend.GetFullName());
+        UIUtils.Fill(entries, friendTemplate, friends, (entry, friend) =>
+        {
+            entry.SetFriendInfo(friend);
+            entry.ManualStart();
+        });
     }
 
     /// <summary>

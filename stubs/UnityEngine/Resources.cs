@@ -9,7 +9,7 @@
 // choosing the component there; a Material or Texture field gets a new blank asset of that name. A click
 // target (NGUI's EventDelegate, a delegate such as UIEventListener.onClick or an Action, or UGUI's
 // Button.onClick) is "Component.Method", the first such component in the prefab, or
-// "Path/Component.Method", the one on the object at that path.
+// "Path/Component.Method", the one on the object at that path (a namespaced component by its full name).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -242,7 +242,9 @@ namespace UnityEngine
                 // A click target: a component and the name of its method.
                 string target = value.GetString();
                 int slash = target.LastIndexOf('/');
-                string[] parts = target.Substring(slash + 1).Split('.');
+                string spec = target.Substring(slash + 1);
+                int dot = spec.LastIndexOf('.');
+                string[] parts = { spec.Substring(0, dot), spec.Substring(dot + 1) };
                 Type owner = FindType(parts[0]);
                 object component = (slash < 0
                     ? root.GetComponentsInChildren<Component>(true).FirstOrDefault(c => owner.IsInstanceOfType(c))
