@@ -76,6 +76,7 @@ public class ConfirmAndBonusPopupTests
     [Fact]
     public void WithoutTheirViewsTheConfirmPopupShows()
     {
+        Game.Start();
         using (Ui.Without("SmallItemPopup", "BigConfirmPopup"))
         {
             bool done = false;

@@ -217,6 +217,7 @@ public class ShopPopupTests
     [Fact]
     public void WithoutSpellShopViewOneSpellIsOfferedAndShortGoldOpensTheGoldShop()
     {
+        Game.Start();
         using (Ui.Without("SpellShopPopup"))
         {
             SpellShopPopup.ShowPopup(SpellKind.Joker);

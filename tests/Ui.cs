@@ -29,7 +29,7 @@ static class Ui
     }
 
     /// <summary>
-    /// Starts the game afresh with these views moved aside until disposed.
+    /// Moves these views aside until disposed; call it before they are first loaded.
     /// </summary>
     public static IDisposable Without(params string[] views)
     {
@@ -38,7 +38,6 @@ static class Ui
         {
             File.Move(file, file + ".hidden");
         }
-        Game.Start();
         return new Restore(files);
     }
 
