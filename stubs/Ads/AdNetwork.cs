@@ -1,4 +1,4 @@
-// Stand-in for the ad network SDK: banner, full-screen and rewarded-video ads that load at once; prints and records each call.
+// Stand-in for the ad network SDK: banner, full-screen and rewarded-video ads that load at once; prints each call.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,10 +6,6 @@ namespace Ads
 {
     public static class AdNetwork
     {
-        /// <summary>
-        /// Calls so far, for the host to read.
-        /// </summary>
-        public static readonly List<string> calls = new List<string>();
         public static bool bannerShown { get; private set; }
         public static bool fullScreenLoaded { get; private set; }
 
@@ -44,7 +40,6 @@ namespace Ads
 
         static void Record(string call)
         {
-            calls.Add(call);
             Debug.Log("[Ads] " + call);
         }
     }

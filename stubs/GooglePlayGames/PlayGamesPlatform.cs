@@ -1,5 +1,4 @@
-// Stand-in for the Google Play Games platform: prints and records the leaderboards it is asked to show.
-using System.Collections.Generic;
+// Stand-in for the Google Play Games platform: prints the leaderboards it is asked to show.
 using UnityEngine;
 
 namespace GooglePlayGames
@@ -8,14 +7,8 @@ namespace GooglePlayGames
     {
         public static readonly PlayGamesPlatform Instance = new PlayGamesPlatform();
 
-        /// <summary>
-        /// Ids of the leaderboards shown so far, for the host to read.
-        /// </summary>
-        public static readonly List<string> shownLeaderboards = new List<string>();
-
         public void ShowLeaderboardUI(string leaderboardId)
         {
-            shownLeaderboards.Add(leaderboardId);
             Debug.Log("[PlayGames] leaderboard " + leaderboardId);
         }
     }

@@ -18,11 +18,6 @@ namespace Social
             JsonObject.Parse("{\"id\":\"100004\",\"firstName\":\"Mia\",\"lastName\":\"Stone\"}")
         };
 
-        /// <summary>
-        /// Loads asked for so far, for the host to read.
-        /// </summary>
-        public static readonly List<string> calls = new List<string>();
-
         static readonly Dictionary<string, Texture2D> pictures = new Dictionary<string, Texture2D>();
 
         /// <summary>
@@ -39,9 +34,7 @@ namespace Social
 
         public static List<JsonObject> Load()
         {
-            string call = "friends: " + friends.Count;
-            calls.Add(call);
-            Debug.Log("[Social] " + call);
+            Debug.Log("[Social] friends: " + friends.Count);
             return new List<JsonObject>(friends);
         }
     }

@@ -1,6 +1,5 @@
 // Stand-in for the Facebook and Google sign-in SDKs: a login answers a fixed test user id, or fails when the host says so.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Social
@@ -21,17 +20,11 @@ namespace Social
         public static bool fail;
 
         /// <summary>
-        /// Logins asked for so far, for the host to read.
-        /// </summary>
-        public static readonly List<string> calls = new List<string>();
-
-        /// <summary>
         /// Calls back with the signed-in user's id, or null when the login failed.
         /// </summary>
         public static void Login(SignInProvider provider, Action<string> onDone)
         {
             string call = "login " + provider + (fail ? " failed" : " as " + testUserId);
-            calls.Add(call);
             Debug.Log("[Social] " + call);
             onDone(fail ? null : testUserId);
         }

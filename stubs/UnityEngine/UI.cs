@@ -88,7 +88,6 @@ namespace UnityEngine.UI
 
     public class RawImage : MaskableGraphic
     {
-        public Texture texture;
     }
 
     public class Text : MaskableGraphic
