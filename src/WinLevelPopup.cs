@@ -10,6 +10,7 @@ public class WinLevelPopup : IngamePopup
     public StarsWidget starsWidget;
     protected LevelConfigAbstract currentLevel;
     int score;
+    bool started;
 
     /// <summary>
     /// Opens PopupBonusPassed for a bonus level, LastWinLevelPopup for the game's last level, else
@@ -33,6 +34,11 @@ public class WinLevelPopup : IngamePopup
         popup.score = score;
         popup.onClose = onClose;
         popup.StartAnimation();
+        // Start fills the popup on its first showing only; each later one fills it here.
+        if (popup.started)
+        {
+            popup.ManualStart();
+        }
     }
 
     /// <summary>
@@ -50,6 +56,7 @@ public class WinLevelPopup : IngamePopup
 
     protected override void ManualStart()
     {
+        started = true;
         starsWidget.SetLevelConfig(currentLevel, score, true);
     }
 

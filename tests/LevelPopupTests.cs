@@ -90,7 +90,7 @@ public class LevelPopupTests
         EngineHost.Run(0.3f);
         Assert.Equal("Bonus level", Ui.Text("PopupBonusStart(Clone)/Title"));
         Assert.Equal("6 / 30", Ui.Text("PopupBonusStart(Clone)/Stars"));
-        Assert.Equal("5 rubies", Ui.Text("PopupBonusStart(Clone)/Reward/Full"));
+        Assert.Equal("5 rubies", Ui.Text("PopupBonusStart(Clone)/Full"));
         Assert.Equal("icon-ruby", Ui.Find("PopupBonusStart(Clone)/Reward").GetComponent<UISprite>().spriteName);
 
         Ui.Tap("PopupBonusStart(Clone)/Play");
@@ -139,6 +139,34 @@ public class LevelPopupTests
         Assert.Contains("Name [Text \"com.example.mahjong\"", EngineHost.Dump());
         Ui.Tap("ZenmerexPopupMoreGames5(Clone)/Banners/Banner(Clone)");
         Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.example.solitaire" }, EngineHost.openedUrls);
+    }
+
+    [Fact]
+    public void EachShowingFillsTheBonusPopupsFromItsOwnLevelAndAHiddenRewardComesBack()
+    {
+        LevelConfig noReward = Level(LevelType.BonusLevel);
+        noReward.levelParameters.rewards.Clear();
+        WinLevelPopup.ShowPopup(Level(LevelType.BonusLevel), 170);
+        EngineHost.Run(3);
+        Ui.Tap("PopupBonusPassed(Clone)/Close");
+        WinLevelPopup.ShowPopup(noReward, 25);
+        EngineHost.Run(3);
+        Assert.Equal("25", Ui.Text("PopupBonusPassed(Clone)/Stars/Score"));
+        Assert.Equal("star__disabled", Ui.Sprite("PopupBonusPassed(Clone)/Stars/Star1"));
+        Assert.Null(Ui.Find("PopupBonusPassed(Clone)/Name"));
+        Ui.Tap("PopupBonusPassed(Clone)/Close");
+        WinLevelPopup.ShowPopup(Level(LevelType.BonusLevel), 320);
+        EngineHost.Run(3);
+        Assert.Equal("320", Ui.Text("PopupBonusPassed(Clone)/Stars/Score"));
+        Assert.Equal("rubies", Ui.Text("PopupBonusPassed(Clone)/Name"));
+
+        PopupBonusStart.ShowPopup(null, noReward);
+        EngineHost.Run(0.3f);
+        Assert.Null(Ui.Find("PopupBonusStart(Clone)/Name"));
+        Ui.Tap("PopupBonusStart(Clone)/Close");
+        PopupBonusStart.ShowPopup(null, Level(LevelType.BonusLevel));
+        EngineHost.Run(0.3f);
+        Assert.Equal("rubies", Ui.Text("PopupBonusStart(Clone)/Name"));
     }
 
     [Fact]

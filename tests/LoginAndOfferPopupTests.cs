@@ -105,6 +105,22 @@ public class LoginAndOfferPopupTests
     }
 
     [Fact]
+    public void CloseShutsEitherOfferAndRunsItsCloseAction()
+    {
+        bool closed = false;
+        SpecialOfferPopup.ShowPopup(Offer(), () => 600, () => closed = true);
+        EngineHost.Run(0.3f);
+        Ui.Tap("SpecialOfferPopup(Clone)/Close");
+        Assert.Null(Ui.Find("SpecialOfferPopup(Clone)"));
+        Assert.True(closed);
+
+        SpecialOfferTexturePopup.ShowTestPopup();
+        EngineHost.Run(0.3f);
+        Ui.Tap("SpecialOfferTexturePopup(Clone)/Close");
+        Assert.Null(Ui.Find("SpecialOfferTexturePopup(Clone)"));
+    }
+
+    [Fact]
     public void TextureOfferShowsItsPictureOrClosesWithoutOne()
     {
         SpecialOfferTexturePopup.ShowTestPopup();
