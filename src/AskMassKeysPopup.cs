@@ -26,7 +26,7 @@ public class AskMassKeysPopup : AskMassGiftPopup
 	        {
 	            // Without a keys prefab, the gift popup is shown with the same gift type.
 	            Debug.LogWarning("AskMassKeysPopup not exists! Showing - AskMassGiftPopup :////");
-	            AskMassGiftPopup.ShowPopup(giftType);
+	            AskMassGiftPopup.ShowPopup(giftType, onClose);
 	        }
 		}
 		else

@@ -35,13 +35,16 @@ public class BigConfirmPopup : IngamePopup
     }
 
     Action secondButtonAction;
+    Vector3? closeButtonPosition;
 
     void Init(string headerText, string secondButtonText, Action secondButtonAction)
     {
         Header.text = headerText;
+        if (closeButtonPosition == null) closeButtonPosition = CloseButton.transform.localPosition;
 
         // The second button needs both a text and an action; otherwise it is hidden and the close
-        // button is centred horizontally, keeping its height.
+        // button is centred horizontally, keeping its height. A later showing with both puts the
+        // second button back and the close button where the view has it.
         if (String.IsNullOrEmpty(secondButtonText) || secondButtonAction == null)
         {
             NGUITools.SetActiveSelf(ConfirmButton.gameObject, false);
@@ -49,6 +52,8 @@ public class BigConfirmPopup : IngamePopup
         }
         else
         {
+            NGUITools.SetActiveSelf(ConfirmButton.gameObject, true);
+            CloseButton.transform.localPosition = closeButtonPosition.Value;
             ConfirmLabel.text = secondButtonText;
             this.secondButtonAction = secondButtonAction;
             // EventDelegate.Set replaces earlier listeners, so reusing the popup does not stack

@@ -99,14 +99,14 @@ public class BuyStarsPopup : IngamePopup
     {
         UIEventListener.Get(exchangeButton).onClick = go =>
         {
-            // On failure the ruby shop opens; a success message uses the gold text and gold icon.
+            // On failure the ruby shop opens; a success message tells the stars bought.
             if (Integration.ConvertRubiesToStars(rubiesExchange))
             {
                 if (onConvert == null)
                 {
-                    var message = string.Format(Localization.Get("GotGold"),
-                                  rubiesExchange * The.rubySetup.RubiesToGoldRatio);
-                    SmallItemPopup.ShowPopup(Icons.Gold, message, () =>
+                    var message = string.Format(Localization.Get("GotStars"),
+                                  rubiesExchange * The.rubySetup.StarToRubyRatio);
+                    SmallItemPopup.ShowPopup(Icons.Star, message, () =>
                     {
                         Close();
                         if (action != null) action();

@@ -57,7 +57,7 @@ public class BuyStarsScreenPopup : IngamePopup
             NGUITools.SetActiveSelf(bg, false);
             // Bonus is stars beyond what the ruby price buys; with Key 120, Value 10 and ratio 10
             // that is 120 - 100 = 20, leaving 100 shown as base.
-            var starBonus = starsRate.Key - starsRate.Value/The.rubySetup.StarToRubyRatio;
+            var starBonus = starsRate.Key - starsRate.Value*The.rubySetup.StarToRubyRatio;
             var starActual = starsRate.Key - (starBonus > 0 ? starBonus : 0);
             // With no real bonus one star is moved from the base into a +1 label; Key 100 at 100
             // rubies shows 99 +1.

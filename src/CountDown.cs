@@ -96,12 +96,15 @@ public class CountDown : IgnoreTimeScale
             }
             else
             {
-                // On expiry the label falls through with all parts zero and shows 0:00.
+                // On expiry the label falls through with all parts zero and shows 0:00. The
+                // finish action is taken before it runs, so it runs once and may set a new one.
                 timerEnabled = false;
 
                 if (onTimerFinished != null)
                 {
-                    onTimerFinished();
+                    Action finished = onTimerFinished;
+                    onTimerFinished = null;
+                    finished();
                 }
 
             }
@@ -130,13 +133,13 @@ public class CountDown : IgnoreTimeScale
 
             if (myTimer <= 0f)
             {
-                // The invisible flag is left set, so this branch keeps running and calls
-                // onTimerFinished every frame once myTimer is at or below zero.
-                timerEnabled = false;
+                invisibleTimerEnabled = false;
 
                 if (onTimerFinished != null)
                 {
-                    onTimerFinished();
+                    Action finished = onTimerFinished;
+                    onTimerFinished = null;
+                    finished();
                 }
             }
 
@@ -146,11 +149,13 @@ public class CountDown : IgnoreTimeScale
 
         else
         {
-            // With both modes off, the callback runs every frame it is assigned, not just once.
+            // With both modes off, an assigned callback runs once, on the next frame.
             if (onTimerFinished != null)
             {
                 Debug.Log("Timer finished - running action!");
-                onTimerFinished();
+                Action finished = onTimerFinished;
+                onTimerFinished = null;
+                finished();
             }
         }
 	}

@@ -223,6 +223,7 @@ public class DifficultySelectorPopup : IngamePopup
 			else if (minimap != null)
 			{
 				minimap.SetLevelConfig(currentLevel);
+				ShowMinimap();
 			}
 		}
 		else if (friendScores != null && Friends.IsFriendsSupported())

@@ -45,7 +45,7 @@ public static class Integration
     /// </summary>
     public static bool ConvertRubiesToStars(int rubies)
     {
-        return Exchange(rubies, TransactionType.PurchaseStars, () => The.progress.AddStars(rubies / The.rubySetup.StarToRubyRatio));
+        return Exchange(rubies, TransactionType.PurchaseStars, () => The.progress.AddStars(rubies * The.rubySetup.StarToRubyRatio));
     }
 
     /// <summary>

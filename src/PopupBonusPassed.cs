@@ -21,18 +21,21 @@ public class PopupBonusPassed : WinLevelPopup
 
             if(RewardTxt != null)
             {
-                // Reactivated here because an earlier showing with no rewards may have hidden it.
+                // Each reward widget is reactivated because an earlier showing with no rewards
+                // may have hidden it.
                 NGUITools.SetActive(RewardTxt.gameObject, true);
                 RewardTxt.text = RewardHelper.GetRewardName(new BonusResponse(reward));
             }
 
             if (RewardFullTxt != null)
             {
+                NGUITools.SetActive(RewardFullTxt.gameObject, true);
                 RewardFullTxt.text = RewardHelper.GetRewardName(new BonusResponse(reward), true);
             }
 
             if (RewardIcon != null)
             {
+                NGUITools.SetActive(RewardIcon.gameObject, true);
                 RewardIcon.spriteName = RewardHelper.GetRewardSpriteName(reward);
             }
         }

@@ -53,10 +53,12 @@ public class PopupBonusStart : DifficultySelectorPopup {
 	        }
 
             if(RewardFullTxt != null){
+                NGUITools.SetActive(RewardFullTxt.gameObject, true);
                 RewardFullTxt.text = RewardHelper.GetRewardName(new BonusResponse(reward), true);
             }
 
             if(RewardIcon != null){
+                NGUITools.SetActive(RewardIcon.gameObject, true);
                 RewardIcon.spriteName = RewardHelper.GetRewardSpriteName(reward);
             }
         } else {

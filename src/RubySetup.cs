@@ -12,7 +12,7 @@ public class RubySetup
     public int RubiesToGoldRatio = 100;
 
     /// <summary>
-    /// Rubies one star costs at the plain rate.
+    /// Stars one ruby buys at the plain rate.
     /// </summary>
     public int StarToRubyRatio = 2;
 
@@ -21,12 +21,12 @@ public class RubySetup
     /// </summary>
     public List<KeyValuePair<int, int>> StarsExchangeRates = new List<KeyValuePair<int, int>>
     {
-        new KeyValuePair<int, int>(5, 10),
-        new KeyValuePair<int, int>(12, 20),
-        new KeyValuePair<int, int>(30, 45),
-        new KeyValuePair<int, int>(65, 90),
-        new KeyValuePair<int, int>(140, 180),
-        new KeyValuePair<int, int>(300, 360)
+        new KeyValuePair<int, int>(20, 10),
+        new KeyValuePair<int, int>(45, 20),
+        new KeyValuePair<int, int>(100, 45),
+        new KeyValuePair<int, int>(200, 90),
+        new KeyValuePair<int, int>(420, 180),
+        new KeyValuePair<int, int>(900, 360)
     };
 
     /// <summary>

@@ -12,18 +12,19 @@ public class SpecialOfferPopup : SpecialOfferGeneralPopup
     }
 
     /// <summary>
-    /// The offer data is applied after Init, and onClose is set before the animation starts.
-    /// Without the prefab it only logs and onClose is never called.
+    /// The offer data and onClose are set before the animation starts, and Init runs after it, so
+    /// an offer whose time has run out closes at once. Without the prefab it only logs and onClose
+    /// is never called.
     /// </summary>
     public static void ShowPopup( OfferData activeOffer, Func<float> syncSpecialOfferDuration = null, Action onClose = null)
     {
         if (PopupExists())
         {
             var popup = PrefabLibrary.GetPreloadedPopup(typeof(SpecialOfferPopup)) as SpecialOfferPopup;
-            popup.Init(syncSpecialOfferDuration);
             popup.InitOfferData(activeOffer);
             popup.onClose = onClose;
             popup.StartAnimation();
+            popup.Init(syncSpecialOfferDuration);
         }
         else
         {

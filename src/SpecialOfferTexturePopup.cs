@@ -14,17 +14,17 @@ public class SpecialOfferTexturePopup : SpecialOfferGeneralPopup
     }
 
     /// <summary>
-    /// This does not start the animation; SetTexture starts it once the image is applied. Without
-    /// the prefab onClose is never called.
+    /// This does not start the animation; SetTexture starts it once the image is applied, and Init
+    /// then closes an offer whose time has run out. Without the prefab onClose is never called.
     /// </summary>
     public static void ShowPopup(OfferData activeOffer, Func<float> syncSpecialOfferDuration, Action onClose = null)
     {
         if (PopupExists())
         {
             var popup = PrefabLibrary.GetPreloadedPopup(typeof(SpecialOfferTexturePopup)) as SpecialOfferTexturePopup;
-            popup.Init(syncSpecialOfferDuration);
-            popup.InitOfferData(activeOffer);
             popup.onClose = onClose;
+            popup.InitOfferData(activeOffer);
+            popup.Init(syncSpecialOfferDuration);
         }
         else
         {

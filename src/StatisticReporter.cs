@@ -44,25 +44,29 @@ public class FirebaseReporter : AbstractStatisticReporter
 
     public override void Write(GameUpdate gameUpdate)
     {
-        foreach (GameStat stat in gameUpdate.stats)
+        // The buffer is also flushed from the dependency fix's thread, so it is used under a lock.
+        lock (events)
         {
-            // Until SetUserId has run, stats are buffered up to maxCount (25); further ones are
-            // dropped with an error log.
-            if (firebaseInitialized)
+            foreach (GameStat stat in gameUpdate.stats)
             {
-                // In-App purchasing events are not tracked through Firebase
-                if (stat is PurchaseEventStat) {                    
-                }else {
-                    LogEvent(stat);
+                // Until SetUserId has run, stats are buffered up to maxCount (25); further ones are
+                // dropped with an error log.
+                if (firebaseInitialized)
+                {
+                    // In-App purchasing events are not tracked through Firebase
+                    if (stat is PurchaseEventStat) {                    
+                    }else {
+                        LogEvent(stat);
+                    }
                 }
-            }
-            else if (events.Count < maxCount)
-            {
-                events.Add(stat);
-            }
-            else
-            {
-                Debug.LogError("Firebase No UserId was provided during Analytics initialization, events dropped");
+                else if (events.Count < maxCount)
+                {
+                    events.Add(stat);
+                }
+                else
+                {
+                    Debug.LogError("Firebase No UserId was provided during Analytics initialization, events dropped");
+                }
             }
         }
     }
@@ -123,10 +127,13 @@ public class FirebaseReporter : AbstractStatisticReporter
 
     private void FlushQueuedLogs()
     {
-        firebaseInitialized = true;
-        // the events are queued until the user id is provided
-        Write(new GameUpdate(events, userId));
-        events.Clear();
+        lock (events)
+        {
+            firebaseInitialized = true;
+            // the events are queued until the user id is provided
+            Write(new GameUpdate(events, userId));
+            events.Clear();
+        }
     }
     
     private void LogEvent(GameStat stat, string eventType = null) {
@@ -273,8 +280,8 @@ public class StatisticCollector{
     }
     
     public static void Flush() {
-        // When statistics are disabled or the device is offline, requests are kept, not cleared,
-        // so they go out on a later flush.
+        // While the device is offline requests are kept, so they go out on a later flush; with
+        // statistics disabled they are dropped.
         if (The.setup.statisticEnabled && Application.internetReachability != NetworkReachability.NotReachable) {
             if (requests.Count == 0) {
                 return;
@@ -287,6 +294,8 @@ public class StatisticCollector{
             {
                 reporter.Write(gameUpdate);
             }
+        } else if (!The.setup.statisticEnabled) {
+            requests.Clear();
         }
     }
 

@@ -213,9 +213,9 @@ public class VgInterstitialNGUI : MonoBehaviour
 			} else {
 				// If he has the game installed and our banner showed - lets grant him some bonus:
 				if (info.reward > 0 && PlayerPrefs.GetInt ("vgBannerShown" + packageName, 0) == 1 && PlayerPrefs.GetInt ("vgBannerGiven" + packageName, 0) == 0) {
-					PlayerPrefs.SetInt ("vgBannerGiven" + packageName, 1);
-					PlayerPrefs.Save ();
 					if (Auth.loginData != null) {
+						PlayerPrefs.SetInt ("vgBannerGiven" + packageName, 1);
+						PlayerPrefs.Save ();
 						Auth.loginData.bonuses.Add (BonusResponse.GetAsBonusResponse (new OneTimeBonus ("vgBannerGiven" + packageName, new Reward (RewardType.RUBIES, info.reward))));
 						Integration.ShowGiftsAndBonusesPopup ();
 					}

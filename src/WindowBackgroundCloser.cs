@@ -58,11 +58,11 @@ public class WindowBackgroundCloser : WindowBackgroundCloserGeneral
     {
         base.DestroyColliderClones();
 
-        // Removes one collider per pass until a single one is left, so exactly one collider
-        // remains.
+        // Removes one cloned collider per pass until a single one is left, so exactly one
+        // collider remains: this object's own, the first found, which it requires.
         while (gameObject.GetComponentsInChildren<BoxCollider>().Length > 1)
         {
-            DestroyImmediate(gameObject.GetComponentInChildren<BoxCollider>());
+            DestroyImmediate(gameObject.GetComponentsInChildren<BoxCollider>()[1]);
         }
     }
 	

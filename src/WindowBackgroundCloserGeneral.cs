@@ -71,11 +71,11 @@ public class WindowBackgroundCloserGeneral : ScreenSizeListener
             {
                 if (GetWidgetObject() != null)
                 {
-                    // Begin tweens towards originalAlpha; Sample(0) then shows alpha 0 at once, so
-                    // there is no flash at full alpha on the first frame.
+                    // Begin tweens towards originalAlpha; from 0, Sample(0) then shows alpha 0 at
+                    // once, so there is no flash at full alpha on the first frame.
                     TweenAlpha tweenAlpha = TweenAlpha.Begin(gameObject, duration, originalAlpha);
-                    tweenAlpha.Sample(0f, false);
                     tweenAlpha.from = 0f;
+                    tweenAlpha.Sample(0f, false);
                     tweenAlpha.method = UITweener.Method.EaseOut;
                     
                     NGUITools.SetActiveSelf(gameObject, true);

@@ -43,10 +43,11 @@ public class WindowBackgroundCloserUGUI : WindowBackgroundCloserGeneral
     {
         base.DestroyColliderClones();
 
-        // Removes one Button per pass until a single one is left.
+        // Removes one cloned Button per pass until a single one is left: this object's own, the
+        // first found, which it requires.
         while (gameObject.GetComponentsInChildren<UnityEngine.UI.Button>().Length > 1)
         {
-            DestroyImmediate(gameObject.GetComponentInChildren<UnityEngine.UI.Button>());
+            DestroyImmediate(gameObject.GetComponentsInChildren<UnityEngine.UI.Button>()[1]);
         }
     }
 	

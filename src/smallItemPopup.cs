@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Reused preloaded popup: SetItem hides the header, name and confirm button when unused but never
-/// re-enables them.
+/// Reused preloaded popup: SetItem hides the header, name and confirm button when unused and shows
+/// them again when a later showing uses them.
 /// </summary>
 public class SmallItemPopup : IngamePopup {
     public UILabel PopupName;
@@ -41,6 +41,11 @@ public class SmallItemPopup : IngamePopup {
             if (HeaderPanel != null) NGUITools.SetActive(HeaderPanel.gameObject, false);
             if (PopupName != null) NGUITools.SetActive(PopupName.gameObject, false);
         }
+        else
+        {
+            if (HeaderPanel != null) NGUITools.SetActive(HeaderPanel.gameObject, true);
+            if (PopupName != null) NGUITools.SetActive(PopupName.gameObject, true);
+        }
 
         if (PopupName != null) PopupName.text = popupHeader;
         if (PopupDescr != null) PopupDescr.text = popupDescr;
@@ -50,6 +55,7 @@ public class SmallItemPopup : IngamePopup {
             // it is hidden.
             if (!String.IsNullOrEmpty(confirmLabel) && confirmAction != null)
             {
+                NGUITools.SetActive(ConfirmButton.gameObject, true);
                 ConfirmLabel.text = confirmLabel;
                 // Set replaces earlier handlers, so a reused popup never runs the previous
                 // caller's action. The popup is cancelled before the action runs, so the action

@@ -37,6 +37,11 @@ public class ConfirmAndBonusPopupTests
         Assert.Equal("icon-ruby", Ui.Sprite("SmallItemPopup(Clone)/Item"));
         Ui.Tap("SmallItemPopup(Clone)/Buttons/Cancel");
         Assert.True(closed);
+
+        SmallItemPopup.ShowPopup("icon-gold", "Head", "Body", "Go", () => closed = false);
+        Assert.Equal("Head", Ui.Text("SmallItemPopup(Clone)/Header/Name"));
+        Ui.Tap("SmallItemPopup(Clone)/Buttons/Confirm");
+        Assert.False(closed);
     }
 
     [Fact]
@@ -63,6 +68,7 @@ public class ConfirmAndBonusPopupTests
         bool done = false;
         BigConfirmPopup.ShowPopup("Big?", "Do", () => done = true);
         EngineHost.Step();
+        float closeX = Ui.Find("BigConfirmPopup(Clone)/Close").transform.localPosition.x;
         Assert.Equal("Big?", Ui.Text("BigConfirmPopup(Clone)/Header"));
         Assert.Equal("Do", Ui.Text("BigConfirmPopup(Clone)/Confirm/Label"));
         Ui.Tap("BigConfirmPopup(Clone)/Confirm");
@@ -71,6 +77,11 @@ public class ConfirmAndBonusPopupTests
         BigConfirmPopup.ShowPopup("Only");
         Assert.Null(Ui.Find("BigConfirmPopup(Clone)/Confirm"));
         Assert.Equal(0, Ui.Find("BigConfirmPopup(Clone)/Close").transform.localPosition.x);
+        Ui.Tap("BigConfirmPopup(Clone)/Close");
+        BigConfirmPopup.ShowPopup("Again?", "Do", () => done = false);
+        Assert.Equal(closeX, Ui.Find("BigConfirmPopup(Clone)/Close").transform.localPosition.x);
+        Ui.Tap("BigConfirmPopup(Clone)/Confirm");
+        Assert.False(done);
     }
 
     [Fact]

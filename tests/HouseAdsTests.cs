@@ -106,6 +106,13 @@ public class HouseAdsTests : IDisposable
         new WWW("http://localhost:" + server.port + "/loadbanner.php?installcheck=1&bid=com.example.solitaire&deviceid=ad-id");
         EngineHost.Step();
         int rubies = The.wealth.Get(WealthType.RUBIES);
+        LoginData login = Auth.loginData;
+        Auth.loginData = null;
+        LaterRun();
+        Open();
+        Assert.Equal(rubies, The.wealth.Get(WealthType.RUBIES));
+        Close();
+        Auth.loginData = login;
         for (int run = 0; run < 2; run++)
         {
             LaterRun();

@@ -159,6 +159,8 @@ public class LevelPopupTests
         EngineHost.Run(3);
         Assert.Equal("320", Ui.Text("PopupBonusPassed(Clone)/Stars/Score"));
         Assert.Equal("rubies", Ui.Text("PopupBonusPassed(Clone)/Name"));
+        Assert.NotNull(Ui.Find("PopupBonusPassed(Clone)/Reward"));
+        Assert.NotNull(Ui.Find("PopupBonusPassed(Clone)/Full"));
 
         PopupBonusStart.ShowPopup(null, noReward);
         EngineHost.Run(0.3f);
@@ -167,6 +169,8 @@ public class LevelPopupTests
         PopupBonusStart.ShowPopup(null, Level(LevelType.BonusLevel));
         EngineHost.Run(0.3f);
         Assert.Equal("rubies", Ui.Text("PopupBonusStart(Clone)/Name"));
+        Assert.NotNull(Ui.Find("PopupBonusStart(Clone)/Reward"));
+        Assert.NotNull(Ui.Find("PopupBonusStart(Clone)/Full"));
     }
 
     [Fact]

@@ -131,8 +131,10 @@ public class LoginAndOfferPopupTests
         Assert.StartsWith("limited_offer_s", BillingClient.purchases[BillingClient.purchases.Count - 1]);
         Assert.Null(Ui.Find("SpecialOfferTexturePopup(Clone)"));
 
-        SpecialOfferTexturePopup.ShowPopup(Offer(), () => 600);
+        bool closed = false;
+        SpecialOfferTexturePopup.ShowPopup(Offer(), () => 600, () => closed = true);
         EngineHost.Run(0.3f);
         Assert.Null(Ui.Find("SpecialOfferTexturePopup(Clone)"));
+        Assert.True(closed);
     }
 }

@@ -85,7 +85,7 @@ public class ShopPopupTests
         Assert.False(Integration.ConvertRubies(10));
         Assert.False(Integration.ConvertRubiesToGold(GoldPack.Pack25));
         Assert.False(Integration.ConvertRubiesToStars(10));
-        Assert.False(Integration.ConvertRubiestoStarsWithBonus(5));
+        Assert.False(Integration.ConvertRubiestoStarsWithBonus(20));
         Assert.Equal((9, 0, 0), (Rubies, The.progress.GetCurrentGold(), The.progress.GetBoughtStars()));
     }
 
@@ -123,14 +123,14 @@ public class ShopPopupTests
         Give(50);
         PopupManager.OpenShop(ShopFocusType.Star);
         EngineHost.Run(1.5f);
-        Assert.Equal("4 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack1/Money"));
+        Assert.Equal("19 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack1/Money"));
         Assert.Equal("+1 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack1/BonusButton/BonusLabel"));
-        Assert.Equal("22 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack2/Money"));
-        Assert.Equal("+8 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack2/BonusButton/BonusLabel"));
+        Assert.Equal("90 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack2/Money"));
+        Assert.Equal("+10 [star]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack2/BonusButton/BonusLabel"));
         Assert.Equal("45 [ruby]", Ui.Text("BuyStarsScreenPopup(Clone)/Packs/Pack2/PriceButton/ButtonLabel"));
         Ui.Tap("BuyStarsScreenPopup(Clone)/Packs/Pack2");
-        Assert.Equal((5, 30), (Rubies, The.progress.GetBoughtStars()));
-        Assert.Equal("You got 30 [star]!", Ui.Text("SmallItemPopup(Clone)/Descr"));
+        Assert.Equal((5, 100), (Rubies, The.progress.GetBoughtStars()));
+        Assert.Equal("You got 100 [star]!", Ui.Text("SmallItemPopup(Clone)/Descr"));
     }
 
     [Fact]
@@ -144,8 +144,9 @@ public class ShopPopupTests
         EngineHost.Run(0.5f);
         Assert.Equal("10 [ruby]", Ui.Text("BuyStarsPopup(Clone)/Rubies"));
         Ui.Tap("BuyStarsPopup(Clone)/Exchange");
-        Assert.Equal((10, 5), (Rubies, The.progress.GetBoughtStars()));
-        Assert.Equal("You got 1000 [gold]!", Ui.Text("SmallItemPopup(Clone)/Descr"));
+        Assert.Equal((10, 20), (Rubies, The.progress.GetBoughtStars()));
+        Assert.Equal("You got 20 [star]!", Ui.Text("SmallItemPopup(Clone)/Descr"));
+        Assert.Equal("star", Ui.Sprite("SmallItemPopup(Clone)/Item"));
     }
 
     [Theory]

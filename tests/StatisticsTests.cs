@@ -162,19 +162,22 @@ public class StatisticsTests : IDisposable
     }
 
     [Fact]
-    public void TheQueueIsKeptWhileOfflineOrDisabled()
+    public void TheQueueIsKeptWhileOfflineAndDroppedWhileDisabled()
     {
         EngineHost.reachability = NetworkReachability.NotReachable;
         StatisticCollector.Add(new GameStat("Queued"));
         EngineHost.Step();
-        EngineHost.reachability = NetworkReachability.ReachableViaCarrierDataNetwork;
-        The.setup.statisticEnabled = false;
-        EngineHost.Step();
         Assert.Equal(0, Sent("Queued"));
-
-        The.setup.statisticEnabled = true;
+        EngineHost.reachability = NetworkReachability.ReachableViaCarrierDataNetwork;
         EngineHost.Step();
         Assert.Equal(1, Sent("\"evnt\":\"Queued\""));
+
+        The.setup.statisticEnabled = false;
+        StatisticCollector.Add(new GameStat("Dropped"));
+        EngineHost.Step();
+        The.setup.statisticEnabled = true;
+        EngineHost.Step();
+        Assert.Equal(0, Sent("Dropped"));
     }
 
     [Fact]

@@ -125,9 +125,9 @@ public class WidgetTests
         EngineHost.Step();
         Assert.Equal("1:34", label.text);
         Assert.Equal(0.95f, timer.fillImage.fillAmount, 2);
-        EngineHost.Run(95);
+        EngineHost.Run(96);
         Assert.Equal("0:00", label.text);
-        Assert.True(finished > 0);
+        Assert.Equal(1, finished);
         timer.SetSyncAction(() => synced++);
         EngineHost.Pause(true);
         Assert.Equal(2, synced);
@@ -158,8 +158,8 @@ public class WidgetTests
         EngineHost.Run(1.9f);
         Assert.Equal(0, finished);
         Assert.Equal("0:00", label.text);
-        EngineHost.Run(0.2f);
-        Assert.True(finished > 0);
+        EngineHost.Run(1);
+        Assert.Equal(1, finished);
     }
 
     [Fact]
