@@ -96,15 +96,12 @@ public class CountDown : IgnoreTimeScale
             }
             else
             {
-                // On expiry the label falls through with all parts zero and shows 0:00. The
-                // finish action is taken before it runs, so it runs once and may set a new one.
+                // On expiry the label falls through with all parts zero and shows 0:00.
                 timerEnabled = false;
 
                 if (onTimerFinished != null)
                 {
-                    Action finished = onTimerFinished;
-                    onTimerFinished = null;
-                    finished();
+                    RunTimerFinished();
                 }
 
             }
@@ -137,9 +134,7 @@ public class CountDown : IgnoreTimeScale
 
                 if (onTimerFinished != null)
                 {
-                    Action finished = onTimerFinished;
-                    onTimerFinished = null;
-                    finished();
+                    RunTimerFinished();
                 }
             }
 
@@ -153,12 +148,20 @@ public class CountDown : IgnoreTimeScale
             if (onTimerFinished != null)
             {
                 Debug.Log("Timer finished - running action!");
-                Action finished = onTimerFinished;
-                onTimerFinished = null;
-                finished();
+                RunTimerFinished();
             }
         }
 	}
+
+    /// <summary>
+    /// The finish action is taken before it runs, so it runs once and may set a new one.
+    /// </summary>
+    private void RunTimerFinished()
+    {
+        Action finished = onTimerFinished;
+        onTimerFinished = null;
+        finished();
+    }
 
 
     /// <summary>
