@@ -2,7 +2,7 @@ using Boomlagoon.JSON;
 using Xunit;
 
 /// <summary>
-/// R3: AutoJsonDecoder gives the type each hint names, and null for any other hint.
+/// AutoJsonDecoder gives the type each hint names, and null for any other hint.
 /// </summary>
 public class AutoJsonDecoderTests
 {

@@ -7,7 +7,7 @@ using Xunit;
 using static Scene;
 
 /// <summary>
-/// W6-W8: window backdrops, the layout switcher and small behaviours, after the game started.
+/// Window backdrops, the layout switcher and small behaviours, after the game started.
 /// </summary>
 public class BehaviourTests
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// R5: BonusSetup's three bonuses, shared by every setup, and no hidden bonus.
+/// BonusSetup's three bonuses, shared by every setup, and no hidden bonus.
 /// </summary>
 public class BonusSetupTests
 {

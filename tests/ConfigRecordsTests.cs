@@ -2,7 +2,7 @@ using Plugins.MatchThree;
 using Xunit;
 
 /// <summary>
-/// R1: the Config.cs records through JSON, with the enum fallbacks.
+/// The Config.cs records through JSON, with the enum fallbacks.
 /// </summary>
 public class ConfigRecordsTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// P1-P3: the small item, confirm and bonus popups open filled from their input, their buttons act,
+/// The small item, confirm and bonus popups open filled from their input, their buttons act,
 /// and without a view they fall back.
 /// </summary>
 public class ConfirmAndBonusPopupTests

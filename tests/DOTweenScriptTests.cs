@@ -3,7 +3,7 @@ using Xunit;
 using static Scene;
 
 /// <summary>
-/// W9: the DOTween example scripts move their transforms over frames as they are written.
+/// The DOTween example scripts move their transforms over frames as they are written.
 /// </summary>
 public class DOTweenScriptTests
 {

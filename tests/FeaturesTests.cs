@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>
-/// R4: Features.GetFeature gives a key's copy steps, and null for a name with no entry.
+/// Features.GetFeature gives a key's copy steps, and null for a name with no entry.
 /// </summary>
 public class FeaturesTests
 {

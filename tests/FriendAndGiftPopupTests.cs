@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// P9 and P10: the friend profile and gift popups on the social stand-in's friends, and the gift
+/// The friend profile and gift popups on the social stand-in's friends, and the gift
 /// rules of Auth they follow.
 /// </summary>
 public class FriendAndGiftPopupTests

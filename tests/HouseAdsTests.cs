@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// V3: the house-ad interstitial opened through ZenmerexHelper.CheckZenmerexOffers against stubs/Server.
+/// The house-ad interstitial opened through ZenmerexHelper.CheckZenmerexOffers against stubs/Server.
 /// </summary>
 public class HouseAdsTests : IDisposable
 {

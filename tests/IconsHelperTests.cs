@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// R6: IconsHelper's sprite names by icon and size, and by resource, reward and gift type.
+/// IconsHelper's sprite names by icon and size, and by resource, reward and gift type.
 /// </summary>
 public class IconsHelperTests
 {

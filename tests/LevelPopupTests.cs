@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// P7 and P8: the level popup, the bonus-level popups and the win popups, on a level made here and
+/// The level popup, the bonus-level popups and the win popups, on a level made here and
 /// scores and stars stored in PlayerPrefs.
 /// </summary>
 public class LevelPopupTests

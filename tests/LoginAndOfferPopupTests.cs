@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// P11 and P12: the login popup through the sign-in stand-in, and the special offers made here,
+/// The login popup through the sign-in stand-in, and the special offers made here,
 /// bought through the billing stand-in, which answers unpaid.
 /// </summary>
 public class LoginAndOfferPopupTests

@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// R2: InitPayment and SaveLogInfo written with their "_t" tag and read back.
+/// InitPayment and SaveLogInfo written with their "_t" tag and read back.
 /// </summary>
 public class RequestRecordsTests
 {

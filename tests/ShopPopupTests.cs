@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// P4-P6 and P13: the gold and star exchanges, the shops PopupManager.OpenShop opens, the spell shop,
+/// The gold and star exchanges, the shops PopupManager.OpenShop opens, the spell shop,
 /// VIP and the plain popups; conversions move rubies, gold and stars in the wealth store.
 /// </summary>
 public class ShopPopupTests

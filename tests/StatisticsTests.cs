@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// V1 and V2: statistics through the reporters settings.json names, against stubs/Server, and
+/// Statistics through the reporters settings.json names, against stubs/Server, and
 /// event hits. Kakao's stand-in records each stat as it is sent.
 /// </summary>
 public class StatisticsTests : IDisposable

@@ -6,7 +6,7 @@ using Xunit;
 using static Scene;
 
 /// <summary>
-/// W1-W5: stars, timers, floating text, campaign buttons and the booster tray, after the game started.
+/// Stars, timers, floating text, campaign buttons and the booster tray, after the game started.
 /// </summary>
 public class WidgetTests
 {
