@@ -98,8 +98,8 @@ public class BuyGoldScreenNew : IngamePopup
     /// </summary>
     public void SetGold(int goldPrice)
     {
-        var abs = Math.Max(1, goldPrice - The.progress.GetCurrentGold());
-        SetRubies((int) Mathf.Ceil(abs*1f/The.rubySetup.RubiesToGoldRatio));
+        var missingGold = Math.Max(1, goldPrice - The.progress.GetCurrentGold());
+        SetRubies((int) Mathf.Ceil(missingGold*1f/The.rubySetup.RubiesToGoldRatio));
     }
 
     /// <summary>

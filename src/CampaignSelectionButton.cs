@@ -67,22 +67,22 @@ public class CampaignSelectionButton : MonoBehaviour {
 
 		// Звезды
 		if (stars != null) {
-			var campaignStarsKind = "";
+			var starSuffix = "";
 			if (listStar) {
-				campaignStarsKind = " [star]";
+				starSuffix = " [star]";
 			}
 			stars.text = ProgressLogic.GetStarsInCampaign(campaign) + "/" +
-					The.campaigns.GetMaxStarsInCampaign(campaign) + campaignStarsKind;
+					The.campaigns.GetMaxStarsInCampaign(campaign) + starSuffix;
 		}
 
 		// Диапазон уровней кампании
 		if ( levelRange != null ) {
 			// The campaign's enum value is its 1-based position; with 20 levels, campaign 3 shows
 			// "41-60". This assumes every earlier campaign has the same level count.
-			int nPresentation = (int)campaign;
+			int campaignNumber = (int)campaign;
 			int nLevelsInCampaign = The.campaigns.GetLevelCount(campaign);
-			int nLevelsInFreq = nPresentation * nLevelsInCampaign;
-			levelRange.text = "" + (1 + nLevelsInFreq - nLevelsInCampaign) + "-" + nLevelsInFreq;
+			int lastLevel = campaignNumber * nLevelsInCampaign;
+			levelRange.text = "" + (1 + lastLevel - nLevelsInCampaign) + "-" + lastLevel;
 		}
 
 		var button = GetComponent<UIButton>();

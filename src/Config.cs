@@ -257,8 +257,8 @@ public class CampaignConfig
         Boomlagoon.JSON.JsonObject json = new Boomlagoon.JSON.JsonObject();
         // A field equal to enum value zero is not written, and reading it back gives Campaign.None
         // or LevelType.Normal, so this round trip only holds if those are the zero values.
-        if (campaign != (Campaign)0) { json.Add("campaign", Utils.EncodeNonAsciiCharacters(campaign.ToString())); }
-        if (type != (LevelType)0) { json.Add("type", Utils.EncodeNonAsciiCharacters(type.ToString())); }
+        if (campaign != 0) { json.Add("campaign", Utils.EncodeNonAsciiCharacters(campaign.ToString())); }
+        if (type != 0) { json.Add("type", Utils.EncodeNonAsciiCharacters(type.ToString())); }
         if (levelCount != 0) { json.Add("levelCount", levelCount); }
         return json;
     }

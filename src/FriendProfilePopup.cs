@@ -56,7 +56,7 @@ public class FriendProfilePopup : IngamePopup
 		Friends.RequestGifts(new List<FriendInfo>
 		{
 			friendInfo
-		}, GiftType.GIFT, new Action(Close), string.Empty);
+		}, GiftType.GIFT, Close, string.Empty);
 	}
 	
 	public void Message()
@@ -74,7 +74,7 @@ public class FriendProfilePopup : IngamePopup
 		Friends.RequestGifts(new List<FriendInfo>
 		{
 			friendInfo
-		}, GiftType.UNLOCK, new Action(Close), string.Empty);
+		}, GiftType.UNLOCK, Close, string.Empty);
 	}
 	
 	public void SetFriendInfo(FriendInfo newFriendInfo)
@@ -86,7 +86,7 @@ public class FriendProfilePopup : IngamePopup
 			this.FriendNameLabel.text = this.friendInfo.GetFullName();
 			// The text is filled at once, then again when GetAdditionalData calls back.
 			this.SetText(null, newFriendInfo);
-			this.friendInfo.GetAdditionalData(new Action<FriendInfoResponse, FriendInfo>(this.SetText), false, false);
+			this.friendInfo.GetAdditionalData(this.SetText, false, false);
 			return;
 		}
 		Debug.LogError("Friend info = null");

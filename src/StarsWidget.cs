@@ -261,13 +261,13 @@ public class StarsWidget : MonoBehaviour {
             return;
         }
 
-        var color = new Color(0, 0, 0, StarAnimTime);
-        var color2 = Color.white;
+        var unactiveColor = new Color(0, 0, 0, StarAnimTime);
+        var activeColor = Color.white;
         var atlas = star1.atlas;
         if (medals) {
-            SetSpriteColor(star1, GotStar(1) ? color2 : color, "medal-bronze");
-            SetSpriteColor(star2, GotStar(2) ? color2 : color, "medal-silver");
-            SetSpriteColor(star3, GotStar(3) ? color2 : color, "medal-gold");
+            SetSpriteColor(star1, GotStar(1) ? activeColor : unactiveColor, "medal-bronze");
+            SetSpriteColor(star2, GotStar(2) ? activeColor : unactiveColor, "medal-silver");
+            SetSpriteColor(star3, GotStar(3) ? activeColor : unactiveColor, "medal-gold");
         } else if (atlas.GetSprite("star__disabled") != null) {
             // new atlas
             SetSpriteColor(star1, Color.white, GotStar(1) ? "star" : "star__disabled");
@@ -275,19 +275,19 @@ public class StarsWidget : MonoBehaviour {
             SetSpriteColor(star3, Color.white, GotStar(3) ? "star" : "star__disabled");
         } else {
             // old atlas
-            SetSpriteColor(star1, GotStar(1) ? color2 : color, "star");
-            SetSpriteColor(star2, GotStar(2) ? color2 : color, "star");
-            SetSpriteColor(star3, GotStar(3) ? color2 : color, "star");
+            SetSpriteColor(star1, GotStar(1) ? activeColor : unactiveColor, "star");
+            SetSpriteColor(star2, GotStar(2) ? activeColor : unactiveColor, "star");
+            SetSpriteColor(star3, GotStar(3) ? activeColor : unactiveColor, "star");
         }
     }
 
     /// <summary>
     /// A missing sprite is logged instead of throwing, so the other stars are still filled.
     /// </summary>
-    static void SetSpriteColor(UISprite star1, Color spriteColor, string spriteName) {
-        if (star1 != null) {
-            star1.spriteName = spriteName;
-            star1.color = spriteColor;
+    static void SetSpriteColor(UISprite star, Color spriteColor, string spriteName) {
+        if (star != null) {
+            star.spriteName = spriteName;
+            star.color = spriteColor;
         } else {
             Debug.Log("No star found for: " + spriteName);
         }
@@ -429,8 +429,7 @@ public class StarsWidget : MonoBehaviour {
             return;
         }
 
-        var starParent = stars[starNumb];
-        var ghost = starParent;
+        var ghost = stars[starNumb];
 
         UIUtils.AnimateGhostBack(ghost, SizeTween, PosTween, StarAnimTime, () => {
             AnimateStarOnPlace(starNumb);

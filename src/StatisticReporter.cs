@@ -410,13 +410,12 @@ public class StatisticCollector{
             try
             {
                 int kind;
-                bool r = int.TryParse(kindStr, out kind);
-                if (r && Enum.IsDefined(typeof(AnalyticsKind), kind))
+                if (int.TryParse(kindStr, out kind) && Enum.IsDefined(typeof(AnalyticsKind), kind))
                 {
                     AnalyticsKind akind = (AnalyticsKind) kind;
                     if (!kindsList.Contains(akind))
                     {
-                        kindsList.Add((AnalyticsKind)kind);
+                        kindsList.Add(akind);
                     }
                 }
             }catch (Exception) { }

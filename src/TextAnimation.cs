@@ -163,13 +163,13 @@ public class TextAnimation : MonoBehaviour
     {
         followTarget = follow;
 
-        Vector3 count = GetPositionOffset();
+        Vector3 offset = GetPositionOffset();
 
-        Vector3 actualOffset = new Vector3(0, 70f, 0f) + count;
+        Vector3 actualOffset = new Vector3(0, 70f, 0f) + offset;
         TweenPosition tween = TweenPosition.Begin(textNgui.gameObject, animDuration, actualOffset);
         tween.ignoreTimeScale = false;
 
-        tween.from = Vector3.zero + count;
+        tween.from = Vector3.zero + offset;
         
         TweenScale tween2 = TweenScale.Begin(textNgui.gameObject, 0.4f, Vector3.one);
         tween2.ignoreTimeScale = false;
@@ -201,10 +201,10 @@ public class TextAnimation : MonoBehaviour
         colorKind = newColor;
         // A negative newColor gives a negative remainder, which the range check skips; an empty
         // colors list makes the modulo throw.
-        int my = colorKind % colors.Count;
-        if (my >= 0 && my < colors.Count)
+        int colorIndex = colorKind % colors.Count;
+        if (colorIndex >= 0 && colorIndex < colors.Count)
         {
-            textNgui.gradientBottom = colors[my];
+            textNgui.gradientBottom = colors[colorIndex];
         }
     }
 

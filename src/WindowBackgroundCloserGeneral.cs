@@ -103,8 +103,7 @@ public class WindowBackgroundCloserGeneral : ScreenSizeListener
                     {
                         // Each child TweenPosition is played back towards its own start position,
                         // reversing its show animation.
-                        Vector3 x = tweenPosition.from;
-                        TweenPosition tween = TweenPosition.Begin(tweenPosition.gameObject, showHideTime, x);
+                        TweenPosition tween = TweenPosition.Begin(tweenPosition.gameObject, showHideTime, tweenPosition.from);
                         tween.method = UITweener.Method.EaseInOut;
                     }
                 }
