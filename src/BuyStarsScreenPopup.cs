@@ -144,7 +144,7 @@ public class BuyStarsScreenPopup : IngamePopup
 
     private void BuyStarsForRubies(int starKey)
     {
-        if (Integration.ConvertRubiestoStarsWithBonus(starKey))
+        if (Integration.ConvertRubiesToStarsWithBonus(starKey))
         {
             if (onConvert == null)
             {

@@ -151,7 +151,7 @@ public class Features
         public const string Facebook = "Android: Facebook";
         public const string FbAudienceNetwork = "Android: Fb Audience Network";
         public const string FacebookCardview = "Android: Facebook Cardview";
-        public const string FacebookAndoridWrapper = "Android: Facebook wrapper";
+        public const string FacebookAndroidWrapper = "Android: Facebook wrapper";
         public const string FacebookAndroidSDK = "Android: FacebookSDK";
     }
 

@@ -51,7 +51,7 @@ public static class Integration
     /// <summary>
     /// The star pack of StarsExchangeRates that gives this many stars.
     /// </summary>
-    public static bool ConvertRubiestoStarsWithBonus(int stars)
+    public static bool ConvertRubiesToStarsWithBonus(int stars)
     {
         var rate = The.rubySetup.StarsExchangeRates.Find(r => r.Key == stars);
         return Exchange(rate.Value, TransactionType.ConvertRubiesWithBonus, () => The.progress.AddStars(rate.Key));

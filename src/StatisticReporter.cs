@@ -186,18 +186,18 @@ public class StatisticCollector{
     static List<AbstractStatisticReporter> reporters = new List<AbstractStatisticReporter>();
     public static Array enumValueList = Enum.GetValues(typeof(AnalyticsKind));
 
-    static bool initilized = false;
+    static bool initialized = false;
 
     public StatisticCollector() { }
     
     public static void Init() {
-        if (initilized)
+        if (initialized)
         {
             return;
         }
 
         string ip = UnityEngine.Network.player.ipAddress;
-        // Matching IPs turn statistics off for the session and leave initilized false, so Init
+        // Matching IPs turn statistics off for the session and leave initialized false, so Init
         // runs this check again on each later call.
         if (ip.StartsWith(The.setup.ignoreIp))
         {
@@ -216,7 +216,7 @@ public class StatisticCollector{
 
         // Set only after the loop, so a second Init call returns early and never adds duplicate
         // reporters.
-        initilized = true;
+        initialized = true;
     }
 
     private static AbstractStatisticReporter CreateReporter(StatisticsKind kind)
@@ -334,7 +334,7 @@ public class StatisticCollector{
         }
         
         if (The.setup.statisticEnabled) {
-            if (!initilized) {
+            if (!initialized) {
                 Init ();
             }
             // With no reporters (init skipped by the ignored IP or every reporter failing) errors

@@ -85,7 +85,7 @@ public class ShopPopupTests
         Assert.False(Integration.ConvertRubies(10));
         Assert.False(Integration.ConvertRubiesToGold(GoldPack.Pack25));
         Assert.False(Integration.ConvertRubiesToStars(10));
-        Assert.False(Integration.ConvertRubiestoStarsWithBonus(20));
+        Assert.False(Integration.ConvertRubiesToStarsWithBonus(20));
         Assert.Equal((9, 0, 0), (Rubies, The.progress.GetCurrentGold(), The.progress.GetBoughtStars()));
     }
 

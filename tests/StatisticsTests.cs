@@ -42,7 +42,7 @@ public class StatisticsTests : IDisposable
             object value = Field(name).GetValue(null);
             value.GetType().GetMethod("Clear").Invoke(value, null);
         }
-        Field("initilized").SetValue(null, false);
+        Field("initialized").SetValue(null, false);
     }
 
     static FieldInfo Field(string name)
