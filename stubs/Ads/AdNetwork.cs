@@ -17,28 +17,28 @@ namespace Ads
         public static void ShowBanner()
         {
             bannerShown = true;
-            Record("show banner");
+            Print("show banner");
         }
 
         public static void HideBanner()
         {
             bannerShown = false;
-            Record("hide banner");
+            Print("hide banner");
         }
 
         public static void LoadFullScreen()
         {
             fullScreenLoaded = true;
-            Record("load full-screen");
+            Print("load full-screen");
         }
 
         public static void LoadRewardedVideo(string placement)
         {
             loadedVideos.Add(placement);
-            Record("load rewarded video " + placement);
+            Print("load rewarded video " + placement);
         }
 
-        static void Record(string call)
+        static void Print(string call)
         {
             Debug.Log("[Ads] " + call);
         }

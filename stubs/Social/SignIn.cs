@@ -24,8 +24,7 @@ namespace Social
         /// </summary>
         public static void Login(SignInProvider provider, Action<string> onDone)
         {
-            string call = "login " + provider + (fail ? " failed" : " as " + testUserId);
-            Debug.Log("[Social] " + call);
+            Debug.Log("[Social] login " + provider + (fail ? " failed" : " as " + testUserId));
             onDone(fail ? null : testUserId);
         }
     }
