@@ -36,16 +36,9 @@ public class SmallItemPopup : IngamePopup {
 
         
 
-        if (string.IsNullOrEmpty(popupHeader))
-        {
-            if (HeaderPanel != null) NGUITools.SetActive(HeaderPanel.gameObject, false);
-            if (PopupName != null) NGUITools.SetActive(PopupName.gameObject, false);
-        }
-        else
-        {
-            if (HeaderPanel != null) NGUITools.SetActive(HeaderPanel.gameObject, true);
-            if (PopupName != null) NGUITools.SetActive(PopupName.gameObject, true);
-        }
+        bool showHeader = !string.IsNullOrEmpty(popupHeader);
+        if (HeaderPanel != null) NGUITools.SetActive(HeaderPanel.gameObject, showHeader);
+        if (PopupName != null) NGUITools.SetActive(PopupName.gameObject, showHeader);
 
         if (PopupName != null) PopupName.text = popupHeader;
         if (PopupDescr != null) PopupDescr.text = popupDescr;
